@@ -9,13 +9,17 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        /// <summary>
+        /// A component's name is its object's.
+        /// </summary>
+        public virtual string name { get; set; }
 
         public static Object Instantiate(Object original)
         {
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject clone = CloneTree(source, null, map);
+            clone.name = source.name + "(Clone)";
             foreach (Object copy in map.Values)
             {
                 if (copy is Component && !(copy is Transform))
@@ -203,6 +207,12 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         internal bool awoken;
         internal bool started;
+
+        public override string name
+        {
+            get { return gameObject.name; }
+            set { gameObject.name = value; }
+        }
 
         public Transform transform
         {

@@ -149,7 +149,9 @@ public class Host
             else if (sprite != null || image != null || text != null)
             {
                 string what = sprite != null ? " colour " + sprite.color : image != null ? " colour " + image.color + (image.fillAmount < 1f ? " fill " + image.fillAmount.ToString("0.00") : "") + (image.sprite != null ? " sprite " + image.sprite.name : "") : " text \"" + text.text + "\"";
-                Console.WriteLine(path + " at " + transform.position + " scale " + transform.localScale + what);
+                Button button = transform.GetComponent<Button>();
+                string locked = button != null && !button.interactable ? " (locked)" : "";
+                Console.WriteLine(path + locked + " at " + transform.position + " scale " + transform.localScale + what);
             }
         }
         foreach (KeyValuePair<string, int> clone in clones)

@@ -138,7 +138,7 @@ public class JobTests
         Host host = Play.Salon();
         Play.Run(host, "click Done\nclick Done\nclick BtnRochie0");
         Assert.True(Play.Shown("Rochie0") && !Play.Shown("RochieDefault"));
-        Assert.True(Play.Sparkles() > 0);
+        Assert.True(Play.Sparkles() > 0 && Play.WinSoundPlaying());
         host.Click("BtnRochie1");
         Assert.True(Play.Shown("Rochie1") && !Play.Shown("Rochie0"));
         host.Click("BtnRochie1");
@@ -179,8 +179,8 @@ public class JobTests
     [Fact]
     public void RestartAndMenuStartAgainAndRollForALoadedAd()
     {
-        Host host = Play.EndScreen();
-        host.Execute("ads unity");
+        Host host = Play.Salon();
+        Play.Run(host, "click BtnOndulator\ntap 0 1.5\nwait 1.2\nclick Done\nclick Culoare2\ntap 0 1.5\nclick Done\nclick Done\nclick Done\nads unity");
         string printed = Play.Printed(() =>
         {
             host.Click("Restart");
@@ -192,6 +192,8 @@ public class JobTests
         Assert.Contains("Ad shown: unity", printed);
         Assert.False(Play.Shown("Restart") || Play.Shown("EndGamePanel"));
         Assert.True(Play.Shown("TipaSpa") && Play.Usable("BtnPerie") && Play.Find("RochieDefault").activeSelf);
+        Assert.True(Play.Find("SuvitaDreapta1").activeSelf && !Play.Find("SuvitaCreata1").activeSelf);
+        Assert.Equal(host.scene.game.hairColors.c1Colors[0], Play.Colour("SuvitaCreata1", "d1"));
 
         host.Click("Menu");
         Assert.Equal(MainManager.ActivePanel.Title, host.scene.main.activePanel);

@@ -150,6 +150,11 @@ static class Play
         return count;
     }
 
+    public static bool WinSoundPlaying()
+    {
+        return Get<AudioSource>("winSound1").isPlaying || Get<AudioSource>("winSound2").isPlaying || Get<AudioSource>("winSound3").isPlaying;
+    }
+
     /// <summary>
     /// What the game printed while the action ran.
     /// </summary>

@@ -33,6 +33,14 @@ namespace UnityEngine
             return values;
         }
 
+        /// <summary>
+        /// A new run reads the file again.
+        /// </summary>
+        internal static void Forget()
+        {
+            values = null;
+        }
+
         public static bool HasKey(string key)
         {
             return Values().ContainsKey(key);

@@ -53,6 +53,7 @@ public class JobTests
             Play.SpaStep(host, step);
         }
         Assert.True(host.scene.game.spaDone);
+        Assert.Equal(3.5f, Play.Find("Uscator").transform.position.x);
         Assert.False(Play.Shown("BottomBtnsSpa"));
         Assert.False(Play.Shown("calti1"));
         Assert.InRange(Play.Alpha("hairEnd"), 0.9f, 1f);
@@ -70,7 +71,7 @@ public class JobTests
         Host host = Play.Salon();
         MainManager main = host.scene.main;
         Assert.Equal(MainManager.ActivePanel.DressUp, main.activePanel);
-        Assert.True(Play.Shown("HairSalonMainBtns"));
+        Assert.True(Play.Shown("HairSalonMainBtns") && Play.Find("SuvitaDreapta1", "hint").activeSelf);
 
         host.Click("Done");
         Assert.Equal(MainManager.ActivePanel.DressUpColor, main.activePanel);
@@ -80,7 +81,7 @@ public class JobTests
         Assert.True(Play.Shown("DressBtns") && !Play.Shown("HairColorsBtns"));
         host.Click("Done");
         Assert.Equal(MainManager.ActivePanel.DressUpAcc, main.activePanel);
-        Assert.True(Play.Shown("AccBtns") && !Play.Shown("DressBtns"));
+        Assert.True(Play.Shown("AccBtns") && !Play.Shown("DressBtns") && !Play.Find("SuvitaDreapta1", "hint").activeSelf);
 
         host.Click("Back");
         Assert.Equal(MainManager.ActivePanel.DressUpDress, main.activePanel);

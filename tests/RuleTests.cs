@@ -51,6 +51,14 @@ public class RuleTests
     }
 
     [Fact]
+    public void TheTitleTakesNoTouch()
+    {
+        Host host = Play.Salon();
+        Play.Run(host, "click BtnFoarfece\nclick Menu\ntap 0 1.5\nwait 0.6");
+        Assert.Equal(1f, Play.Length("SuvitaDreapta1"));
+    }
+
+    [Fact]
     public void TheTouchThatPicksAColourPaintsNoStrand()
     {
         Host host = Play.Salon();

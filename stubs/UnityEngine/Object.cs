@@ -14,9 +14,12 @@ namespace UnityEngine
         /// </summary>
         public virtual string name { get; set; }
 
+        /// <summary>
+        /// Only a GameObject is cloned here, with its children and components.
+        /// </summary>
         public static Object Instantiate(Object original)
         {
-            GameObject source = original as GameObject ?? ((Component)original).gameObject;
+            GameObject source = (GameObject)original;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject clone = CloneTree(source, null, map);
             clone.name = source.name + "(Clone)";
@@ -32,7 +35,7 @@ namespace UnityEngine
             {
                 Engine.Activate(clone);
             }
-            return original is GameObject ? clone : map[original];
+            return clone;
         }
 
         static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map)

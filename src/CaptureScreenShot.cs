@@ -14,6 +14,7 @@ public class CaptureScreenShot : MonoBehaviour
     private string fileName;
     private bool openFileStarted = false;
     private bool openingCapturedPanel = false;
+    private Sprite shownSprite;
 
 
     // Use this for initialization
@@ -50,7 +51,8 @@ public class CaptureScreenShot : MonoBehaviour
 
     /// <summary>
     /// The saved file is shown in the preview only while the dress-up panel is active. Otherwise it
-    /// is loaded and then dropped.
+    /// is loaded and then destroyed. The previous preview's sprite and texture are destroyed when a
+    /// new one replaces them.
     /// </summary>
     void ScreenshotSaved(string path)
     {
@@ -68,12 +70,22 @@ public class CaptureScreenShot : MonoBehaviour
                 MainManager.instance.uiManager.capturedScreen.SetActive();
                 MainManager.instance.gameManager.tipaSalon.SetInactive();
 
+                if (shownSprite != null)
+                {
+                    Destroy(shownSprite.texture);
+                    Destroy(shownSprite);
+                }
             imageToShow.sprite =  Sprite.Create(imaget2d, new Rect(0, 0, imaget2d.width, imaget2d.height), new Vector2(0.5f, 0.5f));
+                shownSprite = imageToShow.sprite;
             }
             else
             {
                 Debug.Log("Cannot Open Texture");
             }
+        }
+        else if (imaget2d != null)
+        {
+            Destroy(imaget2d);
         }
     }
 

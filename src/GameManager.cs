@@ -642,10 +642,10 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            // Any touch phase, including a held finger, casts a ray every frame. Tools are held
-            // back by their anim flags, but Color re-applies sparkles and sound on every such
-            // frame.
-            if (Input.touchCount > 0)
+            // With a tool, any touch phase, including a held finger, casts a ray every frame, and
+            // the tools are held back by their anim flags. Color paints only where a touch begins,
+            // as a mouse click does in the editor.
+            if (Input.touchCount > 0 && (hairSalonTool != HairSalonTool.Color || Input.GetTouch(0).phase == TouchPhase.Began))
             {
                 Vector2 touchPos = Input.GetTouch(0).position;
 
@@ -719,13 +719,14 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The 0.5 s wait lets the tool animation start before the strand changes. The action reads
-    /// currentSuvita when the wait ends, so it hits whichever strand was touched last, not always
-    /// the one that started it.
+    /// The 0.5 s wait lets the tool animation start before the strand changes. The strand touched
+    /// when the tool started is kept, so a later touch on another strand doesn't take the action.
     /// </summary>
     IEnumerator DoToolAction()
     {
+        SuvitaColor suvita = currentSuvita;
         yield return new WaitForSeconds(0.5f);
+        currentSuvita = suvita;
         DoSuvitaAction();
     }
 

@@ -119,7 +119,7 @@ public class SoundScript : MonoBehaviour
 	void Update()
 	{
 		// Counts time since the last pitched play. After resetPitchTimerMax seconds, pitchStarted
-		// is cleared.
+		// is cleared and the pitch goes back to 1.0.
 		if (hasPitchModifier && pitchStarted)
 		{
 			resetPitchTimer += Time.deltaTime;
@@ -127,6 +127,7 @@ public class SoundScript : MonoBehaviour
 			{
 				resetPitchTimer = 0.0f;
 				pitchStarted = false;
+				audioSource.pitch = 1.0f;
 			}
 		}
 	}

@@ -80,9 +80,8 @@ public class Sparkle : MonoBehaviour
 			else
 			{
 				currentScale = transform.localScale;
-				// Shrinking uses the same speed as growing.
-				currentScale.x -= Time.deltaTime * scaleInSpeed;
-				currentScale.y -= Time.deltaTime * scaleInSpeed;
+				currentScale.x -= Time.deltaTime * scaleOutSpeed;
+				currentScale.y -= Time.deltaTime * scaleOutSpeed;
 				// One step is a full grow-and-shrink. With SetAutoDestroy, the object is destroyed
 				// after destroyAfterSteps steps; without it, it pulses forever.
 				if (currentScale.x <= minScale)

@@ -1,5 +1,6 @@
 // One short test a job, played as a player plays it.
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -103,8 +104,11 @@ public class JobTests
     public void SalonToolsCutGrowCurlAndStraightenAStrand()
     {
         Host host = Play.Salon();
+        // A scene may give a sound a pitch that rises with each play and falls back after a while.
+        typeof(SoundScript).GetField("hasPitchModifier", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(host.scene.main.soundManager.foarfeceSound, true);
         Play.Run(host, "click BtnFoarfece\ntap 0 1.5");
         Assert.True(Play.Get<AudioSource>("foarfeceSound").isPlaying);
+        Assert.Equal(1.025f, Play.Get<AudioSource>("foarfeceSound").pitch, 3);
         Assert.Equal(0.4f, Play.Find("Foarfece").transform.position.x, 3);
         host.Wait(0.6f);
         Assert.Equal(0.915f, Play.Length("SuvitaDreapta1"), 3);
@@ -118,6 +122,7 @@ public class JobTests
         Assert.True(Play.Shown("SuvitaCreata1") && !Play.Shown("SuvitaDreapta1"));
         Play.Run(host, "click BtnPlaca\ntap 0 1.5\nwait 1.2");
         Assert.True(Play.Shown("SuvitaDreapta1") && !Play.Shown("SuvitaCreata1"));
+        Assert.Equal(1f, Play.Get<AudioSource>("foarfeceSound").pitch);
     }
 
     [Fact]
@@ -131,6 +136,18 @@ public class JobTests
         Assert.Equal(colours.c1Colors[0], Play.Colour("SuvitaDreapta1", "d1"));
         Assert.True(Play.Find("Culoare2", "colorMask").activeSelf);
         Assert.False(Play.Find("Culoare0", "colorMask").activeSelf);
+
+        // A finger held still on a strand paints it once.
+        Vector2 strand = Camera.main.WorldToScreenPoint(new Vector3(0.8f, 1.5f, 0f));
+        Input.SetTouch(strand, TouchPhase.Began);
+        Engine.Frame(Host.FrameTime);
+        int sparkles = Play.Sparkles();
+        for (int frame = 0; frame < 10; frame++)
+        {
+            Input.SetTouch(strand, TouchPhase.Stationary);
+            Engine.Frame(Host.FrameTime);
+        }
+        Assert.Equal(sparkles, Play.Sparkles());
     }
 
     [Fact]

@@ -118,7 +118,10 @@ public class Host
         Touch(x, y, TouchPhase.Ended);
     }
 
-    void Touch(float x, float y, TouchPhase phase)
+    /// <summary>
+    /// A finger at (x, y) in this phase for one frame.
+    /// </summary>
+    public void Touch(float x, float y, TouchPhase phase)
     {
         Input.SetTouch(Camera.main.WorldToScreenPoint(new Vector3(x, y, 0f)), phase);
         Engine.Frame(FrameTime);

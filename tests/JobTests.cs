@@ -138,14 +138,11 @@ public class JobTests
         Assert.False(Play.Find("Culoare0", "colorMask").activeSelf);
 
         // A finger held still on a strand paints it once.
-        Vector2 strand = Camera.main.WorldToScreenPoint(new Vector3(0.8f, 1.5f, 0f));
-        Input.SetTouch(strand, TouchPhase.Began);
-        Engine.Frame(Host.FrameTime);
+        host.Touch(0.8f, 1.5f, TouchPhase.Began);
         int sparkles = Play.Sparkles();
         for (int frame = 0; frame < 10; frame++)
         {
-            Input.SetTouch(strand, TouchPhase.Stationary);
-            Engine.Frame(Host.FrameTime);
+            host.Touch(0.8f, 1.5f, TouchPhase.Stationary);
         }
         Assert.Equal(sparkles, Play.Sparkles());
     }

@@ -171,8 +171,6 @@ public class GameManager : MonoBehaviour
         {
             
 
-            int randomValue = 0;
-            int changedValue = 0;
             bool unityLoaded = false;
             bool admobLoaded = false;
 

@@ -971,7 +971,7 @@ public class GameManager : MonoBehaviour
     {
         bool inputActive = false;
 
-        Vector2 inputPos = new Vector2(0.0f, 0.0f);
+        Vector2 inputPos = Vector2.zero;
 
         // In the OSX editor the mouse position always counts as active, even with no button
         // pressed, so tools follow the cursor.

@@ -65,7 +65,7 @@ public class SuvitaColor : MonoBehaviour {
 		
 		Vector3 scale = transform.localScale;
 		
-		scale.y = 1f;
+		scale.y = maxScale;
 		
 		transform.localScale = scale;
 	}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Salon area that marks a dragged tool's DragScript.hasTrigger while a collider with a matching
+/// Spa layer that marks a dragged tool's DragScript.hasTrigger while a collider with a matching
 /// tag overlaps it. It also fades its sprite and scatters sparkles over the sprite's bounds.
 /// </summary>
 public class HairSpa : MonoBehaviour 

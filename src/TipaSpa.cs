@@ -39,7 +39,7 @@ public class TipaSpa : MonoBehaviour {
 
 	/// <summary>
 	/// All stages are reset first, then visibility is set so only the two default hair layers show
-	/// and the clips are hidden.
+	/// and the tangles are hidden.
 	/// </summary>
 	public void ResetToInitState()
 	{
@@ -59,7 +59,7 @@ public class TipaSpa : MonoBehaviour {
 		
 		hairEnd.ResetToInitState ();
 
-		// Clips are reset before being hidden so they come back in their initial state.
+		// The tangles are reset before being hidden so they come back in their initial state.
 		calti.ResetCalti ();
 
 		calti.SetInactive ();

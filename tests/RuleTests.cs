@@ -1,4 +1,4 @@
-// The rules the jobs rest on: each test fails when its rule breaks.
+// The rules the game rests on: each test fails when its rule breaks.
 using UnityEngine;
 using Xunit;
 

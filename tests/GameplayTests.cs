@@ -1,11 +1,11 @@
-// One short test a job, played as a player plays it.
+// The game's parts, each played as a player plays it.
 using System.IO;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests
+public class GameplayTests
 {
     [Fact]
     public void TheLoadBarFillsThenTheTitleOpens()

@@ -39,9 +39,9 @@ public class PleoapeScript : MonoBehaviour
 			blinkTimer += Time.deltaTime;
 			if (blinkTimer >= blinkTimerMax)
 			{
-				int dirBlink = Random.Range(0, 2);
+				int chance = Random.Range(0, 2);
 				blinkTimer = 0;
-				if (dirBlink == 0)
+				if (chance == 0)
 				{
 					DoBlink();
 				}
